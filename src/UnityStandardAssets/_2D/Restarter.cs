@@ -1,0 +1,20 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+namespace UnityStandardAssets._2D
+{
+    public class Restarter : MonoBehaviour
+    {
+        public Restarter()
+        {
+        }
+
+        void OnTriggerEnter2D(Collider2D other)
+        {
+            // Only colliders tagged "Player" are acted on.
+            if (other.tag == "Player")
+            {
+            }
+        }
+    }
+}
