@@ -97,6 +97,7 @@ public class RewardedVideoController : MonoBehaviour
             case ShowResult.Finished:
                 // Only a finished video grants coins. Skipped and failed results just log.
                 GameConstants.PLAYER_DATA.AddCoins(GameConstants.COINS_PER_VIDEO_AD);
+                OnVideoFinished?.Invoke();
                 FindObjectOfType<InAppUIManager>().setCoinsCount();
                 // This panel exists only in gameplay scenes, so a missing one is skipped.
                 if (FindObjectOfType<GameplayUIManager>() != null)

@@ -14,6 +14,7 @@ namespace UnityStandardAssets._2D
             // Only colliders tagged "Player" are acted on.
             if (other.tag == "Player")
             {
+                SceneManager.LoadScene(SceneManager.GetActiveScene().name);
             }
         }
     }

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class GameplayUIManager : MonoBehaviour
+{
+    public GameObject CongratulationsPanel;
+
+    public void OnCongratulationsplanel()
+    {
+        CongratulationsPanel.SetActive(true);
+    }
+}

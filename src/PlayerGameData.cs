@@ -1,0 +1,10 @@
+public class PlayerGameData
+{
+    public int RankLevel;
+    public int Coins;
+
+    public void AddCoins(int coins)
+    {
+        Coins += coins;
+    }
+}
