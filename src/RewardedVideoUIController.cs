@@ -60,7 +60,10 @@ public class RewardedVideoUIController : MonoBehaviour
 
     public void OnShowRewardedAdPressed()
     {
-        controller.ShowRVAd();
+        if (controller)
+        {
+            controller.ShowRVAd();
+        }
     }
     public void OnVideoFinishedSuccessfully()
     {

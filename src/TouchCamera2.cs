@@ -89,11 +89,18 @@ public class TouchCamera2 : MonoBehaviour
 			// Find the difference in the distances between each frame.
 			var deltaMagnitudeDiff = prevTouchDeltaMag - touchDeltaMag;
 			// Spreading the fingers makes the new distance larger, so the difference is negative
-			// and the field of view shrinks, zooming in.
-			_camera.fieldOfView += deltaMagnitudeDiff * OrthoZoomSpeed;
-			// Clamp after every step so repeated pinches cannot push the field of view past
-			// MinZoom or MaxZoom.
-			_camera.fieldOfView = Mathf.Clamp(_camera.fieldOfView, MinZoom, MaxZoom); // limit minimal and maximum FOV			
+			// and the field of view, or an orthographic camera's size, shrinks, zooming in.
+			// Clamp after every step so repeated pinches cannot push either past MinZoom or MaxZoom.
+			if (isOrthographic)
+			{
+				_camera.orthographicSize += deltaMagnitudeDiff * OrthoZoomSpeed;
+				_camera.orthographicSize = Mathf.Clamp(_camera.orthographicSize, MinZoom, MaxZoom);
+			}
+			else
+			{
+				_camera.fieldOfView += deltaMagnitudeDiff * OrthoZoomSpeed;
+				_camera.fieldOfView = Mathf.Clamp(_camera.fieldOfView, MinZoom, MaxZoom); // limit minimal and maximum FOV			
+			}
 		} 
 		else
 		{

@@ -268,6 +268,7 @@ namespace UnityEngine
     public class Camera : Component
     {
         public float fieldOfView = 60f;
+        public float orthographicSize = 5f;
 
         // The camera on an active object tagged "MainCamera".
         public static Camera main =>

@@ -4,12 +4,13 @@ using Xunit;
 
 public class DisplayTests : SceneTest
 {
-    static Camera ZoomCamera()
+    static Camera ZoomCamera(bool orthographic = false)
     {
         var holder = Make("CameraHolder");
-        holder.AddComponent<TouchCamera2>();
+        holder.AddComponent<TouchCamera2>().isOrthographic = orthographic;
         var camera = Make("MainCamera", holder).AddComponent<Camera>();
         camera.fieldOfView = 15f;
+        camera.orthographicSize = 15f;
         return camera;
     }
 
@@ -20,18 +21,21 @@ public class DisplayTests : SceneTest
         new Touch { position = new Vector2(200f, 100f), deltaPosition = new Vector2(10f, 0f) }
     };
 
-    [Fact]
-    public void PinchZoomLowersTheFieldOfViewDownToMinZoom()
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void PinchZoomLowersTheFieldOfViewOrOrthographicSizeDownToMinZoom(bool orthographic)
     {
-        var camera = ZoomCamera();
+        var camera = ZoomCamera(orthographic);
 
         Input.touches = Spread;
         Engine.Step(0.1f);
-        Assert.Equal(5f, camera.fieldOfView, 3);
+        Assert.Equal(5f, orthographic ? camera.orthographicSize : camera.fieldOfView, 3);
 
         Input.touches = Spread;
         Engine.Step(0.1f);
-        Assert.Equal(1f, camera.fieldOfView, 3);
+        Assert.Equal(1f, orthographic ? camera.orthographicSize : camera.fieldOfView, 3);
+        Assert.Equal(15f, orthographic ? camera.fieldOfView : camera.orthographicSize, 3);
     }
 
     [Fact]

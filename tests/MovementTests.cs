@@ -10,7 +10,7 @@ public class MovementTests : SceneTest
     [Fact]
     public void FourWayControllerMovesAlongTheStrongestAxisAndIgnoresNearZeroInput()
     {
-        MainCamera(Quaternion.Euler(30f, 0f, 0f));
+        var camera = MainCamera(Quaternion.Euler(30f, 0f, 0f));
         var player = Make("Player");
         player.AddComponent<FourWayController>();
 
@@ -23,6 +23,12 @@ public class MovementTests : SceneTest
         Input.SetAxis("Vertical", 0f);
         Engine.Step(0.5f);
         AssertVector(new Vector3(0f, 0f, 0.5f), player.transform.position);
+
+        // Forward on the stick is forward for the view: a camera yawed to face +x moves it along +x.
+        camera.transform.rotation = Quaternion.Euler(30f, 90f, 0f);
+        Input.SetAxis("Vertical", 1f);
+        Engine.Step(0.5f);
+        AssertVector(new Vector3(0.5f, 0f, 0.5f), player.transform.position);
     }
 
     [Fact]

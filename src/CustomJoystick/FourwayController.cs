@@ -42,7 +42,7 @@ namespace CustomJoystick
                 }
             }
 
-            var cameraSpaceCorrected = _mainCameraTransform.InverseTransformDirection(closestDirection);
+            var cameraSpaceCorrected = _mainCameraTransform.TransformDirection(closestDirection);
             // Flattened and normalized, so movement is horizontal at 1 unit per second.
             cameraSpaceCorrected.y = 0f;
             cameraSpaceCorrected.Normalize();
