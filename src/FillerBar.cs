@@ -22,28 +22,28 @@ public class FillerBar : MonoBehaviour
 
         // A zero span would divide by zero. In that case the bar is left as it is, but value has
         // already been stored.
-        float remainingLifeinDelegate = max - min;
-        if (remainingLifeinDelegate == 0)
+        float range = max - min;
+        if (range == 0)
         {
             return;
         }
 
         // For example, min 0, max 200 and value 50 give 0.25.
-        float re = (value - min) / remainingLifeinDelegate;
+        float fraction = (value - min) / range;
 
-        if (re > 1)
+        if (fraction > 1)
         {
-            re = 1;
+            fraction = 1;
         }
 
-        if (re <= 0)
+        if (fraction <= 0)
         {
-            re = 0;
+            fraction = 0;
         }
 
 
         // Tweens to the target over 2 seconds, where the other overloads set the scale at once.
-        iTween.ScaleTo(this.gameObject, new Vector3(re, transform.localScale.y, transform.localScale.z), 2f);
+        iTween.ScaleTo(this.gameObject, new Vector3(fraction, transform.localScale.y, transform.localScale.z), 2f);
     }
 
     public void updateBar()
@@ -52,54 +52,54 @@ public class FillerBar : MonoBehaviour
         // FormatException on text that is not a number.
         value = float.Parse(valueText.text.Replace("%", string.Empty));
 
-        float remainingLifeinDelegate = max - min;
-        if (remainingLifeinDelegate == 0)
+        float range = max - min;
+        if (range == 0)
         {
             return;
         }
 
-        float re = (value - min) / remainingLifeinDelegate;
+        float fraction = (value - min) / range;
 
-        if (re > 1)
+        if (fraction > 1)
         {
-            re = 1;
+            fraction = 1;
         }
 
-        if (re <= 0)
+        if (fraction <= 0)
         {
-            re = 0;
+            fraction = 0;
         }
 
 
-        transform.localScale = new Vector3(re, transform.localScale.y, transform.localScale.z);
+        transform.localScale = new Vector3(fraction, transform.localScale.y, transform.localScale.z);
     }
 
     public void updateBar(bool inverse)
     {
         value = float.Parse(valueText.text.Replace("%", string.Empty));
 
-        float remainingLifeinDelegate = max - min;
-        if (remainingLifeinDelegate == 0)
+        float range = max - min;
+        if (range == 0)
         {
             return;
         }
 
-        float re = (value - min) / remainingLifeinDelegate;
+        float fraction = (value - min) / range;
 
-        if (re > 1)
+        if (fraction > 1)
         {
-            re = 1;
+            fraction = 1;
         }
 
-        if (re <= 0)
+        if (fraction <= 0)
         {
-            re = 0;
+            fraction = 0;
         }
 
 
         // Shows the remaining fraction instead: 0.25 becomes 0.75. The flag's value is not read,
         // so true and false give the same result.
-        transform.localScale = new Vector3(1 - re, transform.localScale.y, transform.localScale.z);
+        transform.localScale = new Vector3(1 - fraction, transform.localScale.y, transform.localScale.z);
     }
 
 }

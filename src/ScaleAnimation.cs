@@ -8,32 +8,32 @@ using UnityEngine;
 /// </summary>
 public class ScaleAnimation : MonoBehaviour
 {
-    float sc;
+    float scale;
     public float intensity = 1f;
     public float limit = 1f;
-    float offset = -1f;
+    float direction = -1f;
 
     void Start()
     {
         // Starts from the current x scale. A value outside the range is clamped to the nearest
         // bound on the first Update.
-        sc = transform.localScale.x;
+        scale = transform.localScale.x;
     }
     void Update()
     {
-        sc += offset * intensity * Time.deltaTime;
-        if (sc > 1f + limit)
+        scale += direction * intensity * Time.deltaTime;
+        if (scale > 1f + limit)
         {
-            sc = 1f + limit;
-            offset = -1f;
+            scale = 1f + limit;
+            direction = -1f;
         }
 
-        else if (sc < 1f - limit)
+        else if (scale < 1f - limit)
         {
-            sc = 1f - limit;
-            offset = 1f;
+            scale = 1f - limit;
+            direction = 1f;
         }
-        transform.localScale = new Vector3(sc, sc, 1f);
+        transform.localScale = new Vector3(scale, scale, 1f);
     }
     void OnDisable()
     {
