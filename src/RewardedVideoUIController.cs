@@ -13,7 +13,7 @@ public class RewardedVideoUIController : MonoBehaviour
     /// <summary>
     /// Overwritten in Start with the shared constant.
     /// </summary>
-    int CoinsPerAd = 1000;
+    int CoinsPerAd = GameConstants.COINS_PER_VIDEO_AD;
 
 
     void Start()
