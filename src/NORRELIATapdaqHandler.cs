@@ -25,7 +25,7 @@ public class NORRELIATapdaqHandler : MonoBehaviour
 	private void Awake()
 	{
 		// Kept across scene loads so isMenuAdHidden and cpAdType survive them.
-		UnityEngine.Object.DontDestroyOnLoad(base.gameObject);
+		DontDestroyOnLoad(gameObject);
 	}
 
 	private void Start()

@@ -47,7 +47,7 @@ public class RewardedVideoController : MonoBehaviour
 
 
         // Polled every frame so the UI label can read readiness without calling the ad API itself.
-        IsVideoLoaded = Advertisement.IsReady(zoneId) ? true : false;
+        IsVideoLoaded = Advertisement.IsReady(zoneId);
     }
 
 
@@ -64,9 +64,7 @@ public class RewardedVideoController : MonoBehaviour
 
     private void InitUnityAds()
     {
-        string gameId = null;
-      
-        gameId = androidGameId;
+        string gameId = androidGameId;
 
 
         if (string.IsNullOrEmpty(gameId))

@@ -54,7 +54,7 @@ public class TroopItem : MonoBehaviour
 
 	public TroopInfo troopInfo;
 
-	public UnityEngine.GameObject LockedState;
+	public GameObject LockedState;
 	void Start ()
 	{		
 		// Sandbox mode skips locking, so every unit stays usable there.
