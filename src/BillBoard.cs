@@ -2,10 +2,6 @@ using UnityEngine;
 
 public class BillBoard : MonoBehaviour {
 
-    public BillBoard()
-    {
-    }
-
     void Start () {
 	}
 	

@@ -2,10 +2,4 @@ using UnityEngine;
 
 public class SoldierModelSelector : MonoBehaviour
 {
-	/// <summary>
-	/// Constructor left empty, no setup happens here.
-	/// </summary>
-	public SoldierModelSelector()
-	{
-	}
 }

@@ -8,10 +8,6 @@ public class ThidPersonExampleController : MonoBehaviour
     CharacterController _characterController;
     public float MovementSpeed = 10;
 
-    public ThidPersonExampleController()
-    {
-    }
-
     void OnEnable()
     {
         _mainCameraTransform = Camera.main.GetComponent<Transform>();

@@ -9,10 +9,6 @@ namespace CustomJoystick
 
         Vector3[] directionalVectors = new Vector3[] { Vector3.forward, Vector3.back, Vector3.right, Vector3.left };
 
-        public FourWayController()
-        {
-        }
-
         void Awake()
         {
             _mainCameraTransform = Camera.main.transform;

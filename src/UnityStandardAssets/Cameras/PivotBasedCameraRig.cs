@@ -4,10 +4,6 @@ namespace UnityStandardAssets.Cameras
 {
     public abstract class PivotBasedCameraRig : AbstractTargetFollower
     {
-        protected PivotBasedCameraRig()
-        {
-        }
-
         protected virtual void Awake()
         {
             // Needs a Camera among the children. Its direct parent becomes the pivot.

@@ -5,10 +5,6 @@ namespace UnityStandardAssets._2D
 {
     public class Restarter : MonoBehaviour
     {
-        public Restarter()
-        {
-        }
-
         void OnTriggerEnter2D(Collider2D other)
         {
             // Only colliders tagged "Player" are acted on.

@@ -8,10 +8,6 @@ namespace Examples.Scenes.TouchpadCamera
         public Transform OriginTransform;
         public float RotationSpeed = 15f;
 
-        public RotateCamera()
-        {
-        }
-
         public void Update()
         {
             var hAxis = CnInputManager.GetAxis("Horizontal");

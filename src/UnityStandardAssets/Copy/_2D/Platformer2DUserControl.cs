@@ -5,10 +5,6 @@ namespace UnityStandardAssets.Copy._2D
 {
     public class Platformer2DUserControl : MonoBehaviour
     {
-        public Platformer2DUserControl()
-        {
-        }
-
         private void Awake()
         {
         }
